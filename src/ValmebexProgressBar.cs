@@ -290,8 +290,8 @@ namespace Valmebex.CommonStuff
         }
         
         /// <summary>
-        /// Checked before animating: the bar closes only when the animated position equals the
-        /// target exactly, as happens after clamping at either end.
+        /// Checked before animating: the bar closes once the animated position stands at the
+        /// target, where DoAnimation sets it when the fill settles.
         /// </summary>
         private void Draw()
         {
@@ -511,10 +511,11 @@ namespace Valmebex.CommonStuff
 
             }
             
-            // Settled when within 0.1 px of the target. The speed test is signed, so any negative
-            // speed passes it.
+            // Settled when within 0.1 px of the target, and then set onto it exactly. The speed
+            // test is signed, so any negative speed passes it.
             if (Math.Abs(m_AnimatedPosition - CurrentPosition) <= 0.1 && m_TickDistance <= 0.1)
             {
+                m_AnimatedPosition = CurrentPosition;
                 m_IsIdle = true;
                 m_TickDistance = 0;
             }
