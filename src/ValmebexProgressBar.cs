@@ -291,14 +291,21 @@ namespace Valmebex.CommonStuff
         
         /// <summary>
         /// Checked before animating: the bar closes once the animated position stands at the
-        /// target, where DoAnimation sets it when the fill settles.
+        /// target, where DoAnimation sets it when the fill settles. Closing is raised once, and
+        /// IsClosing is cleared. Nothing is drawn while the client area is empty, as when the
+        /// form is minimised.
         /// </summary>
         private void Draw()
         {
+            if (ClientRectangle.Width <= 0 || ClientRectangle.Height <= 0)
+                return;
+
             if (m_AnimatedPosition == CurrentPosition && m_IsClosing)
             {
                 TimerStop();
-                Closing();
+                m_IsClosing = false;
+                if (Closing != null)
+                    Closing();
                 return;
             }                
             // Serialises frame building between timer ticks and Resize.
@@ -337,7 +344,7 @@ namespace Valmebex.CommonStuff
                 bufferGraphics = Graphics.FromImage(m_BufferImage);
                    
                 //white base
-                bufferGraphics.FillRectangle(new SolidBrush(Color.FromKnownColor(KnownColor.White)), this.ClientRectangle);
+                bufferGraphics.FillRectangle(Brushes.White, this.ClientRectangle);
                 #endregion
                 
                 RectangleF rectangle;
@@ -417,6 +424,10 @@ namespace Valmebex.CommonStuff
                 // OnPaint repaints the same buffer when the control is invalidated.
                 g.CompositingMode = CompositingMode.SourceOver;
                 g.DrawImage(m_BufferImage,new Point(0,0));                
+                g.Dispose();
+                bufferGraphics.Dispose();
+                progBarBrush.Dispose();
+                progBarPen.Dispose();
             }
         }
         
@@ -470,14 +481,26 @@ namespace Valmebex.CommonStuff
             Brush redBrush = new SolidBrush(Color.Red);
             Brush aquaBrush = new SolidBrush(Color.Aquamarine);
 
-            // Moves the second part one pixel further along and shortens it by one, so its far
-            // edge stays put.
-            bottom.Y += 1;
-            bottom.Height -= 1;
+            // Moves the second part one pixel further along the cross axis and shortens it by one,
+            // so its far edge stays put.
+            if (m_Orientation == eOrientation.Horizontal)
+            {
+                bottom.Y += 1;
+                bottom.Height -= 1;
+            }
+            else
+            {
+                bottom.X += 1;
+                bottom.Width -= 1;
+            }
             
 
             bufferGraphics.FillRectangle(brush1, top);
             bufferGraphics.FillRectangle(brush2, bottom);
+            brush1.Dispose();
+            brush2.Dispose();
+            redBrush.Dispose();
+            aquaBrush.Dispose();
         }
 
         /// <summary>
@@ -680,10 +703,12 @@ namespace Valmebex.CommonStuff
 
         /// <summary>
         /// The first tick comes after 100 ms, then one every TICK_DURATION. Each call creates a new
-        /// timer.
+        /// timer and disposes the previous one.
         /// </summary>
         public void TimerStart()
         {            
+            if (m_AnimationTimer != null)
+                m_AnimationTimer.Dispose();
             m_AnimationTimer = new System.Threading.Timer(new TimerCallback(DrawWrapper));
             m_AnimationTimer.Change(100, TICK_DURATION);
         }
@@ -702,10 +727,16 @@ namespace Valmebex.CommonStuff
         
         /// <summary>
         /// The buffer is replaced at the new size before drawing, so the frame covers the whole
-        /// client area. Invalidate then repaints it through OnPaint.
+        /// client area. Invalidate then repaints it through OnPaint. An empty client area, as when
+        /// the form is minimised, keeps the old buffer.
         /// </summary>
         private void ValmebexProgressBar_Resize(object sender, EventArgs e)
         {
+            if (ClientRectangle.Width <= 0 || ClientRectangle.Height <= 0)
+                return;
+
+            if (m_BufferImage != null)
+                m_BufferImage.Dispose();
             m_BufferImage = new Bitmap(this.ClientRectangle.Width,this.ClientRectangle.Height);
             Draw();
             Invalidate();
@@ -726,6 +757,11 @@ namespace Valmebex.CommonStuff
                 if (components != null) 
                 {
                     components.Dispose();
+                }
+                // Stops the ticks, which would otherwise post draws to a destroyed control.
+                if (m_AnimationTimer != null)
+                {
+                    m_AnimationTimer.Dispose();
                 }
             }
             base.Dispose( disposing );

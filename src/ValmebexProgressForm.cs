@@ -126,8 +126,9 @@ namespace Valmebex.CommonStuff
 		#region Methods
         /// <summary>
         /// Wraps the text by replacing the last space with a line break on each pass, for at most
-        /// 10 passes. With no space left, a break goes before the last backslash. The label and
-        /// form only ever grow here, never shrink.
+        /// 10 passes. With no space left, a break goes before the last backslash that does not
+        /// already start a line. The label shows the wrapped text. The label and form only ever
+        /// grow here, never shrink.
         /// </summary>
         public void ChangeCaption(string newCaption)
 		{
@@ -135,6 +136,7 @@ namespace Valmebex.CommonStuff
             if (this.InvokeRequired)
             {
                 BeginInvoke(new ChangeCaptionDelegate(ChangeCaption), new object[] { newCaption });
+                g.Dispose();
 				return;
 			}
 			bool loading = true;
@@ -164,11 +166,13 @@ namespace Valmebex.CommonStuff
                     newCaption = newCaption.Remove(spaceIndex, 1);
                     newCaption = newCaption.Insert(spaceIndex, "\n");
 				}
-				else if (newCaption.LastIndexOf('\\') > -1)
+				else if (newCaption.Replace("\n\\", "\n ").LastIndexOf('\\') > -1)
 				{
-                    newCaption = newCaption.Insert(newCaption.LastIndexOf('\\'), "\n");
+                    newCaption = newCaption.Insert(newCaption.Replace("\n\\", "\n ").LastIndexOf('\\'), "\n");
 				}
 			}
+			g.Dispose();
+			m_lblCaption.Text = newCaption;
 
 			// If it is bigger, make bigger.
 			if (sizeDiff > 0)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
@@ -18,6 +19,38 @@ namespace Valmebex.CommonStuff.Tests
 
         #endregion
 
+        #region Members
+
+        /// <summary>
+        /// What the control's message handlers threw during a test. Mono's message loop hands it
+        /// to Application.ThreadException instead of ending the program.
+        /// </summary>
+        private readonly List<Exception> m_UiExceptions = new List<Exception>();
+
+        #endregion
+
+        #region Setup
+
+        [SetUp]
+        public void SetUp()
+        {
+            m_UiExceptions.Clear();
+            Application.ThreadException += RecordUiException;
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            Application.ThreadException -= RecordUiException;
+        }
+
+        private void RecordUiException(object a_Sender, ThreadExceptionEventArgs a_Args)
+        {
+            m_UiExceptions.Add(a_Args.Exception);
+        }
+
+        #endregion
+
         #region Helpers
 
         /// <summary>
@@ -33,6 +66,15 @@ namespace Valmebex.CommonStuff.Tests
                 Thread.Sleep(10);
             }
             return a_Done();
+        }
+
+        /// <summary>
+        /// Pumps the message queue for a_Milliseconds.
+        /// </summary>
+        private static void PumpFor(int a_Milliseconds)
+        {
+            DateTime until = DateTime.Now.AddMilliseconds(a_Milliseconds);
+            PumpUntil(() => DateTime.Now >= until);
         }
 
         /// <summary>
@@ -121,6 +163,58 @@ namespace Valmebex.CommonStuff.Tests
                 bar.TimerStart();
                 Assert.IsTrue(PumpUntil(() => fillAtClosing >= 0), "Closing was not raised");
                 Assert.AreEqual(bar.ClientSize.Width, fillAtClosing, 2);
+            }
+        }
+
+        [Test]
+        public void IsClosing_WithNoClosingHandler_StopsWithoutAnError()
+        {
+            using (Form host = new Form())
+            {
+                ValmebexProgressBar bar = ShowBar(host, ValmebexProgressBar.eOrientation.Horizontal);
+                bar.CurrentValue = bar.MaxValue;
+                bar.TimerStart();
+                PumpUntil(() => FillLength(bar) == bar.ClientSize.Width);
+                PumpFor(300);
+                bar.TimerStop();
+                bar.IsClosing = true;
+                // A new height keeps the settled fill at its target, so the Resize draw closes the bar.
+                bar.Height += 10;
+                PumpFor(300);
+                CollectionAssert.IsEmpty(m_UiExceptions);
+            }
+        }
+
+        [Test]
+        public void Resize_ToAnEmptyClientArea_AndBack_KeepsAnimating()
+        {
+            using (Form host = new Form())
+            {
+                ValmebexProgressBar bar = ShowBar(host, ValmebexProgressBar.eOrientation.Horizontal);
+                bar.CurrentValue = 40;
+                bar.TimerStart();
+                bar.Size = Size.Empty;
+                PumpFor(300);
+                bar.Size = new Size(200, 30);
+                bool reached = PumpUntil(() => Math.Abs(FillLength(bar) - 80) <= 2);
+                bar.TimerStop();
+                CollectionAssert.IsEmpty(m_UiExceptions);
+                Assert.IsTrue(reached, "fill of {0} px never reached 80 px", FillLength(bar));
+            }
+        }
+
+        [Test]
+        public void TimerStart_Twice_LeavesNoTimerTickingAfterTimerStop()
+        {
+            using (Form host = new Form())
+            {
+                ValmebexProgressBar bar = ShowBar(host, ValmebexProgressBar.eOrientation.Horizontal);
+                bar.TimerStart();
+                bar.TimerStart();
+                bar.TimerStop();
+                bar.CurrentValue = 40;
+                PumpFor(500);
+                Assert.AreEqual(0, FillLength(bar), "a timer still draws after TimerStop");
             }
         }
 

@@ -77,10 +77,11 @@ namespace Valmebex.CommonStuff.Tests
         public void CaptionCalls_FromWorker_SetTheLabel_AndOnlyAWideCaptionGrowsTheForm()
         {
             const string wide = "Copying C:\\Data\\Projects\\Reports\\2026\\the quarterly figures for every region and office.xlsx";
-            string[] texts = new string[4];
-            Size[] labelSizes = new Size[4];
-            int[] barGaps = new int[4];
-            int[] formHeights = new int[4];
+            const string path = "C:\\Data\\TheQuarterlyFiguresForEveryRegionAndOfficeInTheWholeCompanyForTheYear2026.xlsx";
+            string[] texts = new string[5];
+            Size[] labelSizes = new Size[5];
+            int[] barGaps = new int[5];
+            int[] formHeights = new int[5];
             ValmebexProgressForm form = null;
             Control label = null;
             Control bar = null;
@@ -101,8 +102,10 @@ namespace Valmebex.CommonStuff.Tests
                 record(1);
                 form.ChangeCaption(wide);
                 record(2);
-                form.Increment("Done");
+                form.ChangeCaption(path);
                 record(3);
+                form.Increment("Done");
+                record(4);
                 form.CloseEx();
             });
             form = new ValmebexProgressForm(1, worker, null);
@@ -110,13 +113,18 @@ namespace Valmebex.CommonStuff.Tests
             bar = form.Controls["m_barGraphic"];
 
             Assert.IsTrue(ShowDialogGuarded(form), "the dialog did not close by itself");
-            Assert.AreEqual(new string[] { "", "Short", wide, "Done" }, texts);
+            // A wide caption is shown wrapped: spaces, then backslashes, become line breaks.
+            Assert.AreEqual(new string[] { "", "Short", wide, path, "Done" },
+                            new string[] { texts[0], texts[1], texts[2].Replace('\n', ' '), texts[3].Replace("\n", ""), texts[4] });
+            StringAssert.Contains("\n", texts[2]);
+            StringAssert.Contains("\n", texts[3]);
+            StringAssert.DoesNotContain("\n\n", texts[3]);
             Assert.AreEqual(labelSizes[0], labelSizes[1]);
             Assert.AreEqual(formHeights[0], formHeights[1]);
             Assert.AreEqual(labelSizes[0].Width, labelSizes[2].Width);
             Assert.Greater(labelSizes[2].Height, labelSizes[0].Height);
             Assert.Greater(formHeights[2], formHeights[0]);
-            Assert.AreEqual(new int[] { 9, 9, 9, 9 }, barGaps);
+            Assert.AreEqual(new int[] { 9, 9, 9, 9, 9 }, barGaps);
             Assert.AreEqual(1f, form.Value);
         }
 
