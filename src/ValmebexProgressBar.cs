@@ -464,7 +464,7 @@ namespace Valmebex.CommonStuff
             {
                 top = new Rectangle(0, 0, ClientRectangle.Width, Convert.ToInt32(ClientRectangle.Height * 0.7));
                 bottom = new Rectangle(0, top.Height, ClientRectangle.Width,
-                                       Convert.ToInt32(ClientRectangle.Height - top.Height));
+                                       ClientRectangle.Height - top.Height);
 
                 brush1 = new LinearGradientBrush(top, Color.DarkGray, Color.White, LinearGradientMode.Vertical);
                 brush2 = new LinearGradientBrush(bottom, Color.White, Color.DarkGray, LinearGradientMode.Vertical);
@@ -472,7 +472,7 @@ namespace Valmebex.CommonStuff
             else
             {
                 top = new Rectangle(0, 0, Convert.ToInt32(ClientRectangle.Width * 0.7), ClientRectangle.Height);
-                bottom = new Rectangle(top.Width, 0, Convert.ToInt32(ClientRectangle.Width - top.Width),
+                bottom = new Rectangle(top.Width, 0, ClientRectangle.Width - top.Width,
                                        ClientRectangle.Height);
 
                 brush1 = new LinearGradientBrush(top, Color.DarkGray, Color.White, LinearGradientMode.Horizontal);

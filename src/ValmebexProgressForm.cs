@@ -153,9 +153,9 @@ namespace Valmebex.CommonStuff
 				crnt = m_lblCaption.Size;
 				min = g.MeasureString(newCaption, m_lblCaption.Font);
 				// Only the measurement from the last pass decides whether the label grows.
-				sizeDiff = ((SizeF) min).Height - ((SizeF) crnt).Height;
+				sizeDiff = min.Height - crnt.Height;
 
-				if (((SizeF) min).Width <= ((SizeF) crnt).Width)
+				if (min.Width <= crnt.Width)
 				{
 					// size == small, happy
 					loading = false;
@@ -177,7 +177,7 @@ namespace Valmebex.CommonStuff
 			// If it is bigger, make bigger.
 			if (sizeDiff > 0)
 			{
-				m_lblCaption.Height = Convert.ToInt32(((SizeF)min).Height);
+				m_lblCaption.Height = Convert.ToInt32(min.Height);
 		
 				// Keeps the bar 9 px below the label and the form's bottom 40 px below the bar.
 				m_barGraphic.Top = m_lblCaption.Bottom + 9;
