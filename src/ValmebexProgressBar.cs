@@ -478,8 +478,6 @@ namespace Valmebex.CommonStuff
                 brush1 = new LinearGradientBrush(top, Color.DarkGray, Color.White, LinearGradientMode.Horizontal);
                 brush2 = new LinearGradientBrush(bottom, Color.White, Color.DarkGray, LinearGradientMode.Horizontal);
             }
-            Brush redBrush = new SolidBrush(Color.Red);
-            Brush aquaBrush = new SolidBrush(Color.Aquamarine);
 
             // Moves the second part one pixel further along the cross axis and shortens it by one,
             // so its far edge stays put.
@@ -499,8 +497,6 @@ namespace Valmebex.CommonStuff
             bufferGraphics.FillRectangle(brush2, bottom);
             brush1.Dispose();
             brush2.Dispose();
-            redBrush.Dispose();
-            aquaBrush.Dispose();
         }
 
         /// <summary>

@@ -263,8 +263,7 @@ namespace Valmebex.CommonStuff
 		{
 			if (this.InvokeRequired)
 			{
-			    CloseProgressDelegate d = new CloseProgressDelegate(CloseProgress);
-				BeginInvoke(d);
+				BeginInvoke(new CloseProgressDelegate(CloseProgress));
 				return;
 			}
 			// Runs on the UI thread, because the Closing event can come from any thread.
