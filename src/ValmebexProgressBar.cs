@@ -710,12 +710,12 @@ namespace Valmebex.CommonStuff
         }
 
         /// <summary>
-        /// TimerStart must have run first, since this uses the timer it created. The -1 values
-        /// disable further ticks.
+        /// TimerStart must have run first, since this uses the timer it created. Timeout.Infinite
+        /// disables further ticks.
         /// </summary>
         public void TimerStop()
         {
-            m_AnimationTimer.Change(-1, -1);
+            m_AnimationTimer.Change(Timeout.Infinite, Timeout.Infinite);
         }
         #endregion
         
