@@ -144,7 +144,7 @@ namespace Valmebex.CommonStuff
 
         #region Properties
 
-        public new Color[] Colors
+        public Color[] Colors
         {
             get { return m_Colors; }
             set { m_Colors = value; }
@@ -166,7 +166,7 @@ namespace Valmebex.CommonStuff
         /// Hides the inherited DesignMode. This is true only when the hosting process is named
         /// "devenv"; then the fill is drawn at its target with no animation.
         /// </summary>
-        public bool DesignMode
+        public new bool DesignMode
         {
             get { return Process.GetCurrentProcess().ProcessName == "devenv"; }
         }
